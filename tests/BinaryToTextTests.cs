@@ -34,6 +34,10 @@ namespace Tests
         {
             Run(In("sequence_manager'a'"));
             Assert.Equal(new[] { "a" }, File.ReadAllLines(Path.Combine(dir, "in.txt")));
+            var bin = Path.Combine(dir, "in.bin");
+            File.WriteAllText(bin, "sequence_manager'b'");
+            Run(bin);
+            Assert.Equal(new[] { "b" }, File.ReadAllLines(bin + ".txt"));
         }
 
         [Fact]

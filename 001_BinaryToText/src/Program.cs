@@ -64,10 +64,12 @@ namespace BinaryToText
 
             var inFile = args[0];
             // Without a second argument, Replace changes every ".sequence_manager" in the path; if
-            // none occurs, outFile equals inFile and the input is overwritten.
+            // none occurs, ".txt" is appended so that the input is never overwritten.
             var outFile = args.Length > 1
                 ? args[1]
-                : inFile.Replace(".sequence_manager", ".txt");
+                : inFile.Contains(".sequence_manager")
+                    ? inFile.Replace(".sequence_manager", ".txt")
+                    : inFile + ".txt";
 
             var bytes = File.ReadAllBytes(inFile);
             var data = Encoding.UTF8.GetString(bytes);
