@@ -40,8 +40,7 @@ namespace BinaryToText
             select sequence;
 
         private static readonly Parser<IEnumerable<string>> Sequences =
-            from sequences in Sequence.DelimitedBy(Static)
-            select sequences;
+            Sequence.DelimitedBy(Static);
 
         /// <summary>
         /// BeginGuff stops at the first "sequence_manager", so only quoted text after that first
