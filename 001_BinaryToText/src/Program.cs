@@ -27,8 +27,8 @@ namespace BinaryToText
                 Quote)));
 
         /// <summary>
-        /// A name is everything between two single quotes, so an unmatched final quote makes the
-        /// parse fail.
+        /// A name is everything between two single quotes. An unmatched final quote is ignored,
+        /// unless no name precedes it, and then the parse fails.
         /// </summary>
         private static readonly Parser<string> Sequence =
             from q1 in Quote
